@@ -1,0 +1,60 @@
+using UnityEngine;
+using System.Collections;
+using System;
+
+public class Goldbonus : MonoBehaviour
+{
+    int timeBonus = 10 * 60;
+
+    void Awake()
+    {
+
+        DontDestroyOnLoad(this);
+    }
+
+    void Start()
+    {
+        SetBonusGold_2();
+        StartCoroutine(time());
+    }
+
+    void SetBonusGold_2()
+    {
+       
+        // First launch defaults to today, so no daily gift then.
+        int lastGift = PlayerPrefs.GetInt("timebonus", DateTime.Now.Day);
+        if (!PlayerPrefs.HasKey("timebonus"))
+        {
+            PlayerPrefs.SetInt("timebonus", lastGift);
+        }
+
+        int newMoney = 0;
+        int nowGift = System.DateTime.Now.Day;
+
+        // Only the day of month is compared.
+        if (nowGift != lastGift)
+        {
+            newMoney = 5000;
+            PlayerPrefs.SetInt("timebonus", nowGift);
+        }
+        PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold", 9000) + newMoney);
+    }
+
+    IEnumerator time()
+    {
+        // Ticks once per second; 600 ticks make ten minutes.
+        yield return new WaitForSeconds(1f);
+        // At zero while offline, the check repeats every second.
+        if (timeBonus > 0)
+        {
+            timeBonus--;
+        }
+        else
+            if (Application.internetReachability != NetworkReachability.NotReachable)
+            {
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold", 200) + 1000);
+                timeBonus = 10 * 60;
+            }
+        StartCoroutine(time());
+    }
+}
