@@ -44,7 +44,7 @@ public class ButtonBuyControl : MonoBehaviour
 	{
 		if(isFreeGold)
 		{
-			int dem = (DateTime.Now.Day *24*60) +  DateTime.Now.Hour *60 + DateTime.Now.Minute;
+			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 			
 			if(( dem - PlayerPrefs.GetInt("isShowAd",0)) >= 5)
 			{							
@@ -65,7 +65,7 @@ public class ButtonBuyControl : MonoBehaviour
 	{		
 		
 			
-		int dem = (DateTime.Now.Day * 24 * 60) +  DateTime.Now.Hour * 60 + DateTime.Now.Minute;
+		int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 		
 			PlayerPrefs.SetInt("isShowAd",dem);				
 		gameObject.GetComponent<Button>().interactable = false;

@@ -40,7 +40,7 @@ public class ButtonInapp : MonoBehaviour
 			
 			
 			
-			int dem = (DateTime.Now.Day *24*60) +  DateTime.Now.Hour * 60 + DateTime.Now.Minute;
+			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 			
 			
 			if((dem - PlayerPrefs.GetInt("isShowFreeInapp",0)) >= 5)
@@ -66,7 +66,7 @@ public class ButtonInapp : MonoBehaviour
 		{
 			gameObject.GetComponent<Button>().interactable = false;
 			
-			int dem = (DateTime.Now.Day *24*60) + DateTime.Now.Hour * 60 + DateTime.Now.Minute;
+			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 			PlayerPrefs.SetInt("isShowFreeInapp",dem);
 			
 			

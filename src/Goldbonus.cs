@@ -22,16 +22,15 @@ public class Goldbonus : MonoBehaviour
     {
        
         // First launch defaults to today, so no daily gift then.
-        int lastGift = PlayerPrefs.GetInt("timebonus", DateTime.Now.Day);
+        int lastGift = PlayerPrefs.GetInt("timebonus", (DateTime.Now - DateTime.MinValue).Days);
         if (!PlayerPrefs.HasKey("timebonus"))
         {
             PlayerPrefs.SetInt("timebonus", lastGift);
         }
 
         int newMoney = 0;
-        int nowGift = System.DateTime.Now.Day;
+        int nowGift = (DateTime.Now - DateTime.MinValue).Days;
 
-        // Only the day of month is compared.
         if (nowGift != lastGift)
         {
             newMoney = 5000;
