@@ -17,7 +17,6 @@ while((line = Console.ReadLine()) != null)
 	string[] words = line.Split(' ');
 	if(!commands.TryGetValue(words[0], out Action command))
 	{
-		Console.WriteLine("commands: " + string.Join(" ", commands.Keys) + " N");
 		continue;
 	}
 	command?.Invoke();
@@ -44,7 +43,7 @@ public class Scene
 	{
 		Add<Goldbonus>();
 		label.gameObject.AddComponent<GoldText>();
-		Add<AudioControl>().click = new GameObject("click").AddComponent<AudioSource>();
+		Add<AudioControl>().click = new GameObject().AddComponent<AudioSource>();
 		menu.Setting = setting;
 		setting.SetActive(false);
 		setting.AddComponent<Toggle>();

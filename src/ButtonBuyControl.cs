@@ -48,7 +48,6 @@ public class ButtonBuyControl : MonoBehaviour
 			
 			if(( dem - PlayerPrefs.GetInt("isShowAd",0)) >= 5)
 			{							
-				PlayerPrefs.SetInt("isShowAd",dem);				
 				gameObject.GetComponent<Button>().interactable = true;
 				
 			}
@@ -77,7 +76,8 @@ public class ButtonBuyControl : MonoBehaviour
 				if(result.ToString() == "Finished")
 				{
 					PlayerPrefs.SetInt("gold",PlayerPrefs.GetInt("gold",200)+50);
-					_txt.text = string.Empty +  PlayerPrefs.GetInt("gold",200);
+					if(_txt != null)
+						_txt.text = string.Empty +  PlayerPrefs.GetInt("gold",200);
 				}
 			};
 			Advertisement.Show("rewardedVideo",opt);

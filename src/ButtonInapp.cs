@@ -46,8 +46,6 @@ public class ButtonInapp : MonoBehaviour
 			if((dem - PlayerPrefs.GetInt("isShowFreeInapp",0)) >= 5)
 			{
 							
-				PlayerPrefs.SetInt("isShowFreeInapp",dem);
-				
 				gameObject.GetComponent<Button>().interactable = true;
 				
 			}

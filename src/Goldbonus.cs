@@ -8,7 +8,11 @@ public class Goldbonus : MonoBehaviour
 
     void Awake()
     {
-
+        if (FindObjectsOfType<Goldbonus>().Length > 1)
+        {
+            Destroy(this);
+            return;
+        }
         DontDestroyOnLoad(this);
     }
 

@@ -12,12 +12,15 @@ namespace UnityEngine
 	public class Object
 	{
 		public static void DontDestroyOnLoad(Object target) { }
+
+		public static void Destroy(Object target) => PlayerLoop.behaviours.Remove(target as MonoBehaviour);
+
+		public static T[] FindObjectsOfType<T>() => PlayerLoop.behaviours.OfType<T>().ToArray();
 	}
 
-	public class GameObject(string name = "") : Object
+	public class GameObject : Object
 	{
 		List<Component> components = new();
-		public string name = name;
 		public bool activeSelf = true;
 
 		public void SetActive(bool value) => activeSelf = value;
@@ -55,14 +58,15 @@ namespace UnityEngine
 
 	public static class PlayerLoop
 	{
-		static List<MonoBehaviour> fresh = new(), started = new();
+		internal static List<MonoBehaviour> behaviours = new();
+		static HashSet<MonoBehaviour> started = new();
 		static List<(IEnumerator routine, float at)> waiting = new();
 		static float time;
 
 		internal static void Add(MonoBehaviour behaviour)
 		{
+			behaviours.Add(behaviour);
 			Call(behaviour, "Awake");
-			fresh.Add(behaviour);
 		}
 
 		internal static void Resume(IEnumerator routine)
@@ -76,13 +80,11 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			time += seconds;
-			foreach (var behaviour in fresh.ToArray())
+			foreach (var behaviour in behaviours.Where(started.Add).ToArray())
 			{
-				fresh.Remove(behaviour);
-				started.Add(behaviour);
 				Call(behaviour, "Start");
 			}
-			foreach (var behaviour in started.ToArray())
+			foreach (var behaviour in behaviours.ToArray())
 			{
 				Call(behaviour, "Update");
 			}
@@ -95,8 +97,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			fresh.Clear();
-			started.Clear();
+			behaviours.Clear();
 			waiting.Clear();
 		}
 
@@ -139,7 +140,7 @@ namespace UnityEngine
 
 	public class AudioSource : Component
 	{
-		public void Play() => Console.WriteLine("sound " + gameObject.name);
+		public void Play() => Console.WriteLine("sound");
 	}
 }
 

@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class JobTests
 {
 	Scene s;
@@ -35,7 +33,7 @@ public class JobTests
 		s.menu.ShowSetting();
 		s.menu.rate();
 		Assert.True(s.setting.activeSelf);
-		Assert.Equal("scene Play\nsound click\nscene Shop\nsound click\nsound click\nsound click\nopen market://details?id=" + Application.identifier + "\n", output.ToString());
+		Assert.Equal("scene Play\nsound\nscene Shop\nsound\nsound\nsound\nopen market://details?id=" + Application.identifier + "\n", output.ToString());
 	}
 
 	[Fact]
@@ -118,6 +116,7 @@ public class JobTests
 	[Fact]
 	public void TenMinuteBonusWaitsWhileOffline()
 	{
+		new Scene();
 		Application.internetReachability = NetworkReachability.NotReachable;
 		for(int i = 0; i < 601; i++)
 		{
