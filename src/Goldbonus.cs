@@ -18,11 +18,11 @@ public class Goldbonus : MonoBehaviour
 
     void Start()
     {
-        SetBonusGold_2();
+        SetBonusGold();
         StartCoroutine(time());
     }
 
-    void SetBonusGold_2()
+    void SetBonusGold()
     {
        
         // First launch defaults to today, so no daily gift then.
