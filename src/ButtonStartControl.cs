@@ -28,11 +28,7 @@ public class ButtonStartControl : MonoBehaviour {
 	public void rate()
 	{
 		AudioControl.Instance.clickButton();
-		string url = string.Empty;
-		
-		url = "market://details?id=" + Application.identifier;
-		
-		Application.OpenURL(url);
+		Application.OpenURL("market://details?id=" + Application.identifier);
 	}
 	
 	public void showAds()
