@@ -44,9 +44,9 @@ public class ButtonBuyControl : MonoBehaviour
 	{
 		if(isFreeGold)
 		{
-			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
+			int now = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 			
-			if(( dem - PlayerPrefs.GetInt("isShowAd",0)) >= 5)
+			if(( now - PlayerPrefs.GetInt("isShowAd",0)) >= 5)
 			{							
 				gameObject.GetComponent<Button>().interactable = true;
 				
@@ -64,9 +64,9 @@ public class ButtonBuyControl : MonoBehaviour
 	{		
 		
 			
-		int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
+		int now = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 		
-			PlayerPrefs.SetInt("isShowAd",dem);				
+			PlayerPrefs.SetInt("isShowAd",now);				
 		gameObject.GetComponent<Button>().interactable = false;
 		
 		

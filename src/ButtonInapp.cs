@@ -40,10 +40,10 @@ public class ButtonInapp : MonoBehaviour
 			
 			
 			
-			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
+			int now = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
 			
 			
-			if((dem - PlayerPrefs.GetInt("isShowFreeInapp",0)) >= 5)
+			if((now - PlayerPrefs.GetInt("isShowFreeInapp",0)) >= 5)
 			{
 							
 				gameObject.GetComponent<Button>().interactable = true;
@@ -64,8 +64,8 @@ public class ButtonInapp : MonoBehaviour
 		{
 			gameObject.GetComponent<Button>().interactable = false;
 			
-			int dem = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
-			PlayerPrefs.SetInt("isShowFreeInapp",dem);
+			int now = (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute);
+			PlayerPrefs.SetInt("isShowFreeInapp",now);
 			
 			
 			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold",200)+100);
