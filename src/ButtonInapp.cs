@@ -18,10 +18,10 @@ public class ButtonInapp : MonoBehaviour
 		InAppPurchaseController.Instance().BuyInapp(IdInApp);
 	}
 	
-	private void BuyInappSuccess(string produc_id)
+	private void BuyInappSuccess(string productId)
 	{	
 		
-		if(produc_id == IdInApp)
+		if(productId == IdInApp)
 		{
 			
 			
