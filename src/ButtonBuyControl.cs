@@ -73,7 +73,7 @@ public class ButtonBuyControl : MonoBehaviour
 		if (Advertisement.IsReady()) {
 			ShowOptions opt = new ShowOptions();
 			opt.resultCallback = (ShowResult result) =>{
-				if(result.ToString() == "Finished")
+				if(result == ShowResult.Finished)
 				{
 					PlayerPrefs.SetInt("gold",PlayerPrefs.GetInt("gold",200)+50);
 					if(_txt != null)

@@ -36,7 +36,7 @@ public class ButtonStartControl : MonoBehaviour {
 		if (Advertisement.IsReady()) {
 			ShowOptions opt = new ShowOptions();
 			opt.resultCallback = (ShowResult result) =>{
-				if(result.ToString() == "Finished")
+				if(result == ShowResult.Finished)
 				{
 					PlayerPrefs.SetInt("gold",PlayerPrefs.GetInt("gold",200)+50);
 				}
